@@ -1,0 +1,16 @@
+namespace Monetization.Services.TextProviders.InApp
+{
+    using Monetization.Resources;
+
+    /// <summary>
+    /// Title is read from resources on each access, so nothing is cached between calls.
+    /// </summary>
+    public class RemoveBrandingInAppPaymentTextProvider : IInAppPaymentTextProvider
+    {
+        public RemoveBrandingInAppPaymentTextProvider()
+        {
+        }
+
+        public string Title => Monetization.FVCInstallDravotoVideoConverterRemoveBrandingPack;
+    }
+}
