@@ -11,6 +11,7 @@ namespace Monetization.Services
     using Common.Interfaces;
     using Common.Services;
     using Common.Tools.Web;
+    using InApp;
     using Model;
     using Monetization.Payments;
     using SplitTesting;

@@ -1,0 +1,9 @@
+namespace Common
+{
+    public enum DravotoApplication
+    {
+        DravotoVideoConverter,
+        DravotoVideoDownloader,
+        DravotoAudioConverter
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Common.Interfaces
+{
+    public interface IThreadDispatcher
+    {
+        void Invoke(ThreadDispatcherPriority priority, Action action);
+    }
+}

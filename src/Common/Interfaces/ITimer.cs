@@ -1,0 +1,13 @@
+using System;
+
+namespace Common.Interfaces
+{
+    public interface ITimer
+    {
+        event EventHandler Elapsed;
+
+        void Start();
+
+        void Stop();
+    }
+}

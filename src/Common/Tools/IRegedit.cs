@@ -1,0 +1,7 @@
+namespace Common.Tools
+{
+    public interface IRegedit
+    {
+        IRegeditSession OpenSession();
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using Analytics;
+using Common.Interfaces;
+using Monetization.Payments;
+using Monetization.Services.InApp;
+
+namespace Monetization.Model
+{
+    /// <summary>
+    /// Watches one preloaded checkout: the loading timer starts at once, and if it elapses before
+    /// CheckoutLoaded, OpeningInAppInterrupted is raised. A successful payment marks the order
+    /// completed and closes the checkout through the dispatcher.
+    /// </summary>
+    public class InAppPaymentModel
+    {
+        private readonly ITimer _loadingTimer;
+        private bool _isCheckoutLoaded;
+
+        public InAppPaymentModel(IThreadDispatcher dispatcher, ITimer loadingTimer, IInAppSuccessfulPaymentDetector inAppSuccessfulPaymentDetector,
+            IAnalytics analytics, IDateTimeProvider dateTimeProvider, string paymentLink, PackType pack, OfferType offerType, Products product,
+            Guid paymentSessionId, Action close)
+        {
+            _loadingTimer = loadingTimer;
+            PaymentLink = paymentLink;
+
+            if (inAppSuccessfulPaymentDetector != null)
+            {
+                inAppSuccessfulPaymentDetector.SuccessfulPaymentDetectedEvent += () =>
+                {
+                    OrderCompleted = true;
+                    dispatcher.Invoke(ThreadDispatcherPriority.Send, close);
+                };
+            }
+
+            _loadingTimer.Elapsed += LoadingTimerOnElapsed;
+            _loadingTimer.Start();
+        }
+
+        public event EventHandler OpeningInAppInterrupted;
+
+        public string PaymentLink { get; }
+
+        public bool OrderCompleted { get; private set; }
+
+        public void CheckoutLoaded()
+        {
+            _isCheckoutLoaded = true;
+            _loadingTimer.Stop();
+        }
+
+        private void LoadingTimerOnElapsed(object sender, EventArgs e)
+        {
+            _loadingTimer.Stop();
+            if (!_isCheckoutLoaded)
+                OpeningInAppInterrupted?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Monetization.Payments.DefaultPaymentUriProviders
+{
+    public interface IUriProvider
+    {
+        string GetUri();
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Monetization.Payments
+{
+    public interface IPaymentInfo
+    {
+        IOffer Offer { get; }
+
+        Guid PaymentSessionId { get; }
+
+        MegaPackPurchaseFormSource? Source { get; }
+    }
+}

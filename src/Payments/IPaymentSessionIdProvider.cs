@@ -1,0 +1,11 @@
+using System;
+
+namespace Monetization.Payments
+{
+    public interface IPaymentSessionIdProvider
+    {
+        void Refresh(Products product);
+
+        Guid GetPaymentSessionId(Products product);
+    }
+}

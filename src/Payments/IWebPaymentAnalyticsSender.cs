@@ -1,0 +1,9 @@
+using System;
+
+namespace Monetization.Payments
+{
+    public interface IWebPaymentAnalyticsSender
+    {
+        void SendPaymentStarted(Guid paymentSessionGuid, string productId);
+    }
+}

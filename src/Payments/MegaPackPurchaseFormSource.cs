@@ -1,0 +1,12 @@
+namespace Monetization.Payments
+{
+    public enum MegaPackPurchaseFormSource
+    {
+        NewCallToActionUrl,
+        NewCallToActionMp3,
+        NewCallToActionMp3Pl,
+        NewCallToActionDvd,
+        NewCallToActionDvdMenu,
+        NewCallToActionDvdPl
+    }
+}

@@ -1,0 +1,11 @@
+namespace Monetization.Payments
+{
+    public enum OfferType
+    {
+        OneTimePayment,
+        Unlimited,
+        LongPeriod,
+        ShortPeriod,
+        Trial
+    }
+}

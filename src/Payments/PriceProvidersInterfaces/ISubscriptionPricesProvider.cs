@@ -1,0 +1,15 @@
+namespace Monetization.Payments.PriceProvidersInterfaces
+{
+    public interface ISubscriptionPricesProvider
+    {
+        decimal GetShortPeriodPrice();
+
+        decimal GetLongPeriodPrice();
+
+        decimal GetUnlimitedPeriodPrice();
+
+        decimal GetInitialShortPeriodPrice();
+
+        decimal GetInitialLongPeriodPrice();
+    }
+}

@@ -1,0 +1,11 @@
+namespace Monetization.Services
+{
+    public interface ILicenseStorage
+    {
+        void Save(string key);
+
+        void Delete();
+
+        string Read();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Monetization.Services.InApp
+{
+    public interface IInAppSuccessfulPaymentDetector
+    {
+        event Action SuccessfulPaymentDetectedEvent;
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+namespace Monetization.Services.TextProviders
+{
+    public interface IKingLevelFormTextProvider
+    {
+        string PurchaseHeader { get; }
+        string KingPackHeader { get; }
+        string KingPackSubheaderPart1 { get; }
+        string KingPackSubheaderPart2 { get; }
+        string KingPackSubheaderPart3 { get; }
+        List<string> KingPackFeatures { get; }
+        string PayPalButtonText { get; }
+        string PayWithCardButtonText { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Monetization.Services.TextProviders
+{
+    public interface IPackInstalledTextProvider
+    {
+        string PackInstalledWindowTitle { get; }
+
+        string PackInstalledWindowText { get; }
+
+        string PackInstalledButtonText { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Monetization.Services.TextProviders
+{
+    public interface IPaymentsButtonTextProvider
+    {
+        string PayPalButtonText { get; }
+
+        string PayWithCardButtonText { get; }
+    }
+}

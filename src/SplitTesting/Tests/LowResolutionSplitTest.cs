@@ -1,0 +1,11 @@
+namespace SplitTesting.Tests
+{
+    public class LowResolutionSplitTest : SplitTest<LowResolutionSplitTest.Groups>
+    {
+        public enum Groups
+        {
+            Disabled,
+            Enabled
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Monetization.ViewModels
+{
+    public class AlwaysInvisibleDiscountOfferViewModel : IDiscountOfferViewModel
+    {
+        public bool IsVisible => false;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Monetization.ViewModels
+{
+    public interface IDiscountOfferViewModel
+    {
+        bool IsVisible { get; }
+    }
+}
