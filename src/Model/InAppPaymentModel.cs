@@ -14,6 +14,8 @@ namespace Monetization.Model
     public class InAppPaymentModel
     {
         private readonly ITimer _loadingTimer;
+        private readonly IInAppSuccessfulPaymentDetector _inAppSuccessfulPaymentDetector;
+        private readonly Action _onSuccessfulPaymentDetected;
         private bool _isCheckoutLoaded;
 
         public InAppPaymentModel(IThreadDispatcher dispatcher, ITimer loadingTimer, IInAppSuccessfulPaymentDetector inAppSuccessfulPaymentDetector,
@@ -23,14 +25,15 @@ namespace Monetization.Model
             _loadingTimer = loadingTimer;
             PaymentLink = paymentLink;
 
-            if (inAppSuccessfulPaymentDetector != null)
+            _inAppSuccessfulPaymentDetector = inAppSuccessfulPaymentDetector;
+            _onSuccessfulPaymentDetected = () =>
             {
-                inAppSuccessfulPaymentDetector.SuccessfulPaymentDetectedEvent += () =>
-                {
-                    OrderCompleted = true;
-                    dispatcher.Invoke(ThreadDispatcherPriority.Send, close);
-                };
-            }
+                OrderCompleted = true;
+                dispatcher.Invoke(ThreadDispatcherPriority.Send, close);
+            };
+
+            if (inAppSuccessfulPaymentDetector != null)
+                inAppSuccessfulPaymentDetector.SuccessfulPaymentDetectedEvent += _onSuccessfulPaymentDetected;
 
             _loadingTimer.Elapsed += LoadingTimerOnElapsed;
             _loadingTimer.Start();
@@ -46,6 +49,17 @@ namespace Monetization.Model
         {
             _isCheckoutLoaded = true;
             _loadingTimer.Stop();
+        }
+
+        /// <summary>
+        /// Called when the checkout's window has closed: the detector and the loading timer must no
+        /// longer complete, close or interrupt the product's next checkout.
+        /// </summary>
+        public void Release()
+        {
+            _loadingTimer.Stop();
+            if (_inAppSuccessfulPaymentDetector != null)
+                _inAppSuccessfulPaymentDetector.SuccessfulPaymentDetectedEvent -= _onSuccessfulPaymentDetected;
         }
 
         private void LoadingTimerOnElapsed(object sender, EventArgs e)

@@ -115,15 +115,16 @@ namespace Monetization.Services
                 var inAppSuccessfulPaymentDetector = GetInAppSuccessfulPaymentDetector(paymentInfo.Offer);
 
                 bool isSuccessfulPaymentDetected = false;
+                Action onSuccessfulPaymentDetected = () =>
+                {
+                    isSuccessfulPaymentDetected = true;
+                };
 
                 if (inAppSuccessfulPaymentDetector != null)
                 {
                     // The detector signal counts as completion even when the view model reports no
-                    // finished order.
-                    inAppSuccessfulPaymentDetector.SuccessfulPaymentDetectedEvent += () =>
-                    {
-                        isSuccessfulPaymentDetected = true;
-                    };
+                    // finished order. The handler is removed once the dialog has closed.
+                    inAppSuccessfulPaymentDetector.SuccessfulPaymentDetectedEvent += onSuccessfulPaymentDetected;
                 }
 
                 var viewModel = (FastspringInAppShoppingCartViewModel) map.Window.DataContext;
@@ -147,6 +148,9 @@ namespace Monetization.Services
                 // Returns after the window closes, so the state read below is the dialog's final
                 // state.
                 DialogShowHelper.ShowWindowAsDialog(map.Window);
+
+                if (inAppSuccessfulPaymentDetector != null)
+                    inAppSuccessfulPaymentDetector.SuccessfulPaymentDetectedEvent -= onSuccessfulPaymentDetected;
 
                 if (viewModel != null)
                 {
@@ -180,6 +184,7 @@ namespace Monetization.Services
             if (!_productToWindowMap.TryGetValue(offer.Product, out var map))
                 return;
 
+            map.OrderCompleted = ((FastspringInAppShoppingCartViewModel) map.Window.DataContext).FastspringOrderCompleted;
             _productToWindowMap.Remove(offer.Product);
             map.Window.Close();
 
@@ -224,6 +229,7 @@ namespace Monetization.Services
                 Window preloadedWindow = new FastspringInAppShoppingCart {DataContext = viewModel};
                 preloadedWindow.Closed += (sender, args) =>
                 {
+                    inAppPaymentModel.Release();
                     CloseInApp(paymentInfo.Offer);
                 };
                 // Add throws if the product already has an entry, so every path removes the old

@@ -84,6 +84,13 @@ namespace Monetization.Tests
             Assert.True(isClosed);
             Assert.Equal(1, dispatcher.Invocations);
             Assert.Equal(Texts.FVCMegaPackPurchaseHeader, checkout.Title);
+
+            var closedTimer = new ManualTimer();
+            InAppPaymentModel closedModel = ModelFor(closedTimer, detector, dispatcher, () => Assert.Fail("a closed checkout closed another"));
+            closedModel.Release();
+            detector.Detect();
+            Assert.False(closedModel.OrderCompleted);
+            Assert.False(closedTimer.IsRunning);
         }
     }
 }
