@@ -1,6 +1,5 @@
 using System;
 using Common.Tools;
-using FastSpringPayment = Monetization.Payments.FastSpringPayment;
 
 namespace Monetization.Payments
 {
