@@ -16,7 +16,7 @@ namespace Monetization.DataConverters
         {
             // Anything that is not a Currency, including null, shows the sign of the default
             // Currency value instead of failing.
-            return !(value is Currency) ? default(Currency).ToCurrencySign() : ((Currency) value).ToCurrencySign();
+            return value is Currency currency ? currency.ToCurrencySign() : default(Currency).ToCurrencySign();
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
