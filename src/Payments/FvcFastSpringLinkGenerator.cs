@@ -21,11 +21,10 @@ namespace Monetization.Payments
 
         public string GenerateLinkFor(IPaymentInfo paymentInfo)
         {
-            var product = paymentInfo.Offer.Product;
             // The injected uri provider is reused for every link, unlike the Fvd generator, which
             // creates one per call.
             var directContextualCommercePayment = new DirectContextualCommercePayment(_webPaymentAnalyticsSender, paymentInfo.Offer.TotalPrice,
-                _contextualCommerceUriProvider, OfferNameToCanonicalProductIdMapping.GetCanonicalProductId(product), _country, GetDiscountAmountForProduct(paymentInfo.Offer.Product));
+                _contextualCommerceUriProvider, OfferNameToCanonicalProductIdMapping.GetCanonicalProductId(paymentInfo.Offer.Product), _country, GetDiscountAmountForProduct(paymentInfo.Offer.Product));
 
             directContextualCommercePayment.SetPaymentSessionGuid(paymentInfo.PaymentSessionId);
 

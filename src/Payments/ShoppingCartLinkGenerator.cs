@@ -24,9 +24,8 @@ namespace Monetization.Payments
 
         public string GenerateLinkFor(IPaymentInfo paymentInfo)
         {
-            var product = paymentInfo.Offer.Product;
             var shoppingCartPayment = new ShoppingCartPayment(_webPaymentAnalyticsSender, paymentInfo.Offer.TotalPrice, _contextualCommerceUriProvider,
-                OfferNameToCanonicalProductIdMapping.GetCanonicalProductId(product), _country, GetDiscountAmountForProduct(paymentInfo.Offer.Product),
+                OfferNameToCanonicalProductIdMapping.GetCanonicalProductId(paymentInfo.Offer.Product), _country, GetDiscountAmountForProduct(paymentInfo.Offer.Product),
                 _shoppingCartAdditionalDataProvider.Provide(paymentInfo));
 
             // The session id is set before GenerateLink is called.
