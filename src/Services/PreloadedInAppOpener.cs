@@ -142,7 +142,7 @@ namespace Monetization.Services
                 }
                 else
                 {
-                    SendShowCheckoutAnalyticEventIfNeeded(paymentInfo);
+                    SendShowCheckoutAnalyticEvent(paymentInfo);
                 }
                 
                 // Returns after the window closes, so the state read below is the dialog's final
@@ -272,7 +272,7 @@ namespace Monetization.Services
             return checkoutStuff.InAppSuccessfulPaymentDetector;
         }
 
-        private void SendShowCheckoutAnalyticEventIfNeeded(IPaymentInfo paymentInfo)
+        private void SendShowCheckoutAnalyticEvent(IPaymentInfo paymentInfo)
         {
             _analytics.HandleEvent(new ShowCheckoutEvent(
                 paymentInfo.Offer.Product.ToUserBehaviorAnalyticsString(paymentInfo.Offer.Pack),
