@@ -242,20 +242,20 @@ namespace Monetization.Services
                 // Unsubscribes first so this handler runs at most once per model.
                 inAppPaymentModel.OpeningInAppInterrupted -= InAppPaymentModelOnOpeningInAppInterrupted;
 
-                if (_productToWindowMap.TryGetValue(offer.Product, out WindowMapItem view))
+                if (_productToWindowMap.TryGetValue(offer.Product, out WindowMapItem map))
                 {
                     _dispatcher.Invoke(ThreadDispatcherPriority.Send, () =>
                     {
-                        view.IsInterrupted = true;
+                        map.IsInterrupted = true;
                         // Removed before Close so the Closed handler's CloseInApp returns early
                         // instead of preloading a second window.
                         _productToWindowMap.Remove(offer.Product);
-                        view.Window.Close();
+                        map.Window.Close();
 
                         // Only a window the user is waiting on falls back to the browser; a
                         // background failure just drops the window. Passing false stops the retry
                         // from retrying again.
-                        if (view.IsOpening && isNeedToRetryAfterFailedCheckoutLoading)
+                        if (map.IsOpening && isNeedToRetryAfterFailedCheckoutLoading)
                         {
                             _urlOpener.OpenUrl(new Uri(paymentLink));
                             PreloadInApp(offer, false);
