@@ -57,8 +57,8 @@ namespace Monetization.Payments
 
         private object GetLocalizationStrings(IPaymentInfo paymentInfo)
         {
-            IInAppPaymentTextProvider inAppPaymentTextInfo = _inAppPaymentTextProviderFactory.GetTextProvider(paymentInfo.Offer);
-            ShoppingCartOneWeekTrialTextProvider trialProducts = _shoppingCartTextProviderFactory.OneWeekTrial;
+            IInAppPaymentTextProvider inAppPaymentTextProvider = _inAppPaymentTextProviderFactory.GetTextProvider(paymentInfo.Offer);
+            ShoppingCartOneWeekTrialTextProvider oneWeekTrial = _shoppingCartTextProviderFactory.OneWeekTrial;
             ShoppingCartAllFeaturesTextProvider allFeatures = _shoppingCartTextProviderFactory.AllFeatures;
 
             // Only Trial carries the promo, cancel and renewal texts. Any offer type not listed
@@ -69,25 +69,25 @@ namespace Monetization.Payments
                 case OfferType.Unlimited:
                 case OfferType.LongPeriod:
                 case OfferType.ShortPeriod:
-                    var allProducts = GetAllProductFeaturesBySource(paymentInfo, allFeatures);
+                    var allProductFeatures = GetAllProductFeaturesBySource(paymentInfo, allFeatures);
                     return new
                     {
-                        product = inAppPaymentTextInfo.Title,
-                        features = allProducts,
+                        product = inAppPaymentTextProvider.Title,
+                        features = allProductFeatures,
                         productsTitle = allFeatures.InAppCheckoutAllProductFeaturesTitle,
                         specialOffer = allFeatures.InAppCheckoutSpecialOffer
                     };
                 case OfferType.Trial:
-                    var oneWeekFeatures = GetOneWeekProductFeatures(paymentInfo, trialProducts);
+                    var oneWeekFeatures = GetOneWeekProductFeatures(paymentInfo, oneWeekTrial);
                     return new
                     {
-                        product = inAppPaymentTextInfo.Title,
+                        product = inAppPaymentTextProvider.Title,
                         features = oneWeekFeatures,
-                        productsTitle = trialProducts.InAppCheckoutPartialProductFeaturesTitle,
-                        specialOffer = trialProducts.InAppCheckoutSpecialOffer,
-                        trialPromoDescription = trialProducts.InAppCheckoutPromoDescription,
-                        trialCancelDescription = trialProducts.InAppCheckoutCancelTrialDescription,
-                        trialRenewDescription = PatchTrialRenewInformation(trialProducts.InAppCheckoutFinishChargeDescription, paymentInfo)
+                        productsTitle = oneWeekTrial.InAppCheckoutPartialProductFeaturesTitle,
+                        specialOffer = oneWeekTrial.InAppCheckoutSpecialOffer,
+                        trialPromoDescription = oneWeekTrial.InAppCheckoutPromoDescription,
+                        trialCancelDescription = oneWeekTrial.InAppCheckoutCancelTrialDescription,
+                        trialRenewDescription = PatchTrialRenewInformation(oneWeekTrial.InAppCheckoutFinishChargeDescription, paymentInfo)
                     };
                 default:
                     throw new NotSupportedException();
